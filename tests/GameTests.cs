@@ -174,10 +174,10 @@ public class GameTests
 		Assert.InRange(core.MAC.C,13,28);
 		MAC_Vars_Holder holder = MAC_Vars_Holder.Instance;
 		Assert.NotEqual("2000",holder.__d_l);
-		Assert.Equal(0,core.VarsWave(holder.__s,2,core.MAC.M,core.MAC.A,core.MAC.C));
+		Assert.Equal(0,Stadium.ReadBack(holder.__s));
 		Assert.Equal(0f,core.VarsWave(holder.__d,4,core.MAC.M,core.MAC.A,core.MAC.C));
 		Assert.Equal(0f,core.VarsWave(holder.__t,4,core.MAC.M,core.MAC.A,core.MAC.C));
-		Assert.Equal(2000,core.VarsWave(holder.__d_l,2,core.MAC.M,core.MAC.A,core.MAC.C));
+		Assert.Equal(2000,Stadium.ReadBack(holder.__d_l));
 	}
 
 	[Fact]
