@@ -99,7 +99,7 @@ public class MAC_Core_Manager : MonoBehaviour
 				Delta = IntWaved[i] - int.Parse(Game_Mod1.name);
 				string IntWavedModif = Game_Mod2.name.Replace("00",Mathf.Abs(Delta).ToString());
 				if(int.TryParse(IntWavedModif,out Number))
-					IntWaved[i] = int.Parse(IntWavedModif.ToString());
+					IntWaved[i] = int.Parse(IntWavedModif);
 				else
 				{
 					print("Invalide Value ==> Code 002");
@@ -234,8 +234,6 @@ public class MAC_Core_Manager : MonoBehaviour
 				TempStr += value.ToString().Substring(i,1);
 				i=i+TempGlobal+1;
 			}
-			string TempStr2 = int.Parse(TempStr.ToString()).ToString();
-			TempStr = TempStr2;
 			TempStr = int.Parse(TempStr.ToString());
 		}
 
@@ -264,19 +262,17 @@ public class MAC_Core_Manager : MonoBehaviour
 				TempStr += value.ToString().Substring(i,1);
 				i=i+TempGlobal+1;
 			}
-			string TempStr2 = float.Parse(TempStr.ToString()).ToString();
-			TempStr = TempStr2;
 			TempStr = float.Parse(TempStr.ToString());
 		}
 
 		if(index == 5)
 		{
 			string TempStr2 = string.Empty;
-			int TempInt = UnityEngine.Random.Range(1,9);
+			int TempInt = Random.Range(1,9);
 
 			for(int i=0;i<3;i++)
 			{
-				TempStr2 += TempChars[UnityEngine.Random.Range(0,TempChars.Length)];
+				TempStr2 += TempChars[Random.Range(0,TempChars.Length)];
 			}
 			value = TempStr2+value;
 			for(int i=0;i<value.ToString().Length;i++)
@@ -284,7 +280,7 @@ public class MAC_Core_Manager : MonoBehaviour
 				TempStr += value.ToString().Substring(i,1);
 				for(int j=0;j<TempInt;j++)
 				{
-					TempStr += TempChars[UnityEngine.Random.Range(0,TempChars.Length)].ToString();
+					TempStr += TempChars[Random.Range(0,TempChars.Length)].ToString();
 				}
 			}
 
@@ -330,7 +326,7 @@ public class MAC_Core_Manager : MonoBehaviour
 		WWW getRankedUsers = new WWW("https://game-promo.example/promo/servicemobile/classement.php");
 		yield return getRankedUsers;
 		
-		string chain = getRankedUsers.text.ToString();
+		string chain = getRankedUsers.text;
 		string[] split = chain.Split(';');
 		
 		RankedUserData = new string[split.Length];
@@ -340,7 +336,7 @@ public class MAC_Core_Manager : MonoBehaviour
 		{
 			if (s.Trim() != string.Empty)
 			{
-				RankedUserData[tabIndex] = s.ToString();
+				RankedUserData[tabIndex] = s;
 			}
 			tabIndex++;
 		}
