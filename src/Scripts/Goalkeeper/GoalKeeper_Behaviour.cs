@@ -70,15 +70,15 @@ public class GoalKeeper_Behaviour : MonoBehaviour
 			if(x == "Mid" && y == "Down")
 			{
 				this.gameObject.GetComponent<Animator>().SetTrigger("Down");
-				GameObject Temp = GameObject.Find("___GoalKeeper_Grp");
-				Temp.transform.position = new Vector3(Game_Level_Manager.Instance.BallHolder.transform.position.x,this.gameObject.transform.position.y,this.gameObject.transform.position.z);
+				GameObject GoalKeeperGrp = GameObject.Find("___GoalKeeper_Grp");
+				GoalKeeperGrp.transform.position = new Vector3(Game_Level_Manager.Instance.BallHolder.transform.position.x,this.gameObject.transform.position.y,this.gameObject.transform.position.z);
 			}
 				
 			if(x == "Mid" && y == "Up")
 			{
 				this.gameObject.GetComponent<Animator>().SetTrigger("Up");
-				GameObject Temp = GameObject.Find("___GoalKeeper_Grp");
-				Temp.transform.position = new Vector3(Game_Level_Manager.Instance.BallHolder.transform.position.x,this.gameObject.transform.position.y,this.gameObject.transform.position.z);
+				GameObject GoalKeeperGrp = GameObject.Find("___GoalKeeper_Grp");
+				GoalKeeperGrp.transform.position = new Vector3(Game_Level_Manager.Instance.BallHolder.transform.position.x,this.gameObject.transform.position.y,this.gameObject.transform.position.z);
 			}
 				
 			if(x == "Left" && y == "Down")
@@ -109,15 +109,15 @@ public class GoalKeeper_Behaviour : MonoBehaviour
 			if(x == "Mid" && y == "Down")
 			{
 				this.gameObject.GetComponent<Animator>().SetTrigger("Down");
-				GameObject Temp = GameObject.Find("___GoalKeeper_Grp");
-				Temp.transform.position = new Vector3(Game_Level_Manager.Instance.BallHolder.transform.position.x,this.gameObject.transform.position.y,this.gameObject.transform.position.z);
+				GameObject GoalKeeperGrp = GameObject.Find("___GoalKeeper_Grp");
+				GoalKeeperGrp.transform.position = new Vector3(Game_Level_Manager.Instance.BallHolder.transform.position.x,this.gameObject.transform.position.y,this.gameObject.transform.position.z);
 			}
 				
 			if(x == "Mid" && y == "Up")
 			{
 				this.gameObject.GetComponent<Animator>().SetTrigger("Up");
-				GameObject Temp = GameObject.Find("___GoalKeeper_Grp");
-				Temp.transform.position = new Vector3(Game_Level_Manager.Instance.BallHolder.transform.position.x,this.gameObject.transform.position.y,this.gameObject.transform.position.z);
+				GameObject GoalKeeperGrp = GameObject.Find("___GoalKeeper_Grp");
+				GoalKeeperGrp.transform.position = new Vector3(Game_Level_Manager.Instance.BallHolder.transform.position.x,this.gameObject.transform.position.y,this.gameObject.transform.position.z);
 			}
 				
 			if(x == "Left" && y == "Down")
@@ -135,8 +135,8 @@ public class GoalKeeper_Behaviour : MonoBehaviour
 	public void ResetGoalKeeper()
 	{
 		this.gameObject.GetComponent<Animator>().SetTrigger("Idle");
-		GameObject Temp = GameObject.Find("___GoalKeeper_Grp");
-		Temp.transform.position = new Vector3(0,this.gameObject.transform.position.y,this.gameObject.transform.position.z);
+		GameObject GoalKeeperGrp = GameObject.Find("___GoalKeeper_Grp");
+		GoalKeeperGrp.transform.position = new Vector3(0,this.gameObject.transform.position.y,this.gameObject.transform.position.z);
 	}
 	
 //=============================================================================================================
