@@ -107,7 +107,7 @@ public class Player_Behaviour : MonoBehaviour {
             Game_Level_Manager.Instance.BallHolder.GetComponent<Destroy_Object>().enabled = true;
             Game_Level_Manager.Instance.BallHolder.GetComponent<TrailRenderer>().enabled = true;
 
-            Game_Level_Manager.Instance.BallHolder.name = ("Touch");
+            Game_Level_Manager.Instance.BallHolder.name = "Touch";
         }
     }
 
